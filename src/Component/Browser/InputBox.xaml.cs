@@ -4,7 +4,7 @@ using System.Windows.Interop;
 using Xceed.Wpf.Toolkit;
 
 namespace AlveVan.Component.Browser {
-    public partial class InputBox : Window {
+    public partial class InputBox : System.Windows.Window {
         /// <summary>
         /// Stays empty when the window is closed through Cancel or the title bar; only OK copies
         /// the typed text.
