@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -225,6 +227,35 @@ namespace AlveVan.Preference
         public void SetItemDescription(string desc)
         {
             this.DescMessage2.Content = desc;
+        }
+
+        /// <summary>
+        /// Adds one page per SectionName, in the order the sections first appear; its tree item is
+        /// also kept in Data.perferenceDictionary under that name.
+        /// </summary>
+        public void AddProperties(DispatcherObject uc, List<PropertyItem> properties)
+        {
+            foreach (string section in properties.Select(p => p.SectionName).Distinct())
+            {
+                List<PropertyItem> items = properties.Where(p => p.SectionName == section).ToList();
+                Page page = new Page(uc, items);
+                foreach (UIElement row in page.Children)
+                {
+                    if (row is ItemInterface item)
+                    {
+                        row.GotKeyboardFocus += (object a, System.Windows.Input.KeyboardFocusChangedEventArgs b) => { SetItemDescription(item.GetComment()); };
+                    }
+                }
+
+                TreeViewItem node = new TreeViewItem() { Header = section };
+                node.Selected += (object a, RoutedEventArgs b) =>
+                {
+                    PreferencePanel.Child = page;
+                    SetDescription(items[0].SectonDesc);
+                };
+                PreferecneTree.Items.Add(node);
+                Data.perferenceDictionary[section] = node;
+            }
         }
 
         #endregion
