@@ -9,8 +9,8 @@ namespace WPF.ObneTia.ServiceProviders.UI
 {
     /// <summary>
     /// Lets the rows of a ListView be reordered by dragging one onto another. The ListView's
-    /// ItemsSource must be an ObservableCollection of ItemType; it is read when a drag starts, so
-    /// it may be set after this manager is made.
+    /// ItemsSource must be an ObservableCollection of ItemType; it is read on each drop, so it may
+    /// be set after this manager is made.
     /// </summary>
     /// <typeparam name="ItemType">The type of the ListView's data items.</typeparam>
     public class ListViewDragDropManager<ItemType> where ItemType : class
