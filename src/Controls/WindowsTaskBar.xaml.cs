@@ -38,6 +38,8 @@ namespace AlveVan.Controls
 
         protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
+            // The base ToolBar invalidates its panels, so the layout and overflow follow the items.
+            base.OnItemsChanged(e);
             if (IsAutoCollapsed)
             {
                 if (this.HasItems)

@@ -75,9 +75,9 @@ namespace AlveVan.Preference
 
             // The dialog opens on the font parsed from the current text.
             fontChooser.Font = Func.ConvertStringToFont(this.pvalue.Text);
-            // The dialog result is ignored. After Cancel, Font still holds the preset font, and
-            // the code below re-serializes it.
-            fontChooser.ShowDialog();
+            // A cancelled dialog leaves the text and the component untouched.
+            if (fontChooser.ShowDialog() != DialogResult.OK)
+                return;
             System.Drawing.Font chooseNewFont = fontChooser.Font;
             // The stored text is the Font type converter's string form. It can differ from typed
             // text even for the same font, and then it gets pushed.
