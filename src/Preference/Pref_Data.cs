@@ -8,6 +8,6 @@ namespace AlveVan.Preference
         /// <summary>
         /// The preference tree's pages by name.
         /// </summary>
-        public static Dictionary<string, TreeViewItem> perferenceDictionary = new Dictionary<string, TreeViewItem>();
+        public static Dictionary<string, TreeViewItem> preferenceDictionary = new Dictionary<string, TreeViewItem>();
     }
 }

@@ -212,26 +212,26 @@ namespace AlveVan.Preference
             }
 
             // Check exist
-            if (Data.perferenceDictionary.ContainsKey(name))
+            if (Data.preferenceDictionary.ContainsKey(name))
             {
-                TreeViewItem selected = Data.perferenceDictionary[name];
-                TreeViewHelper.ExpandAndSelectItem(PreferecneTree, selected);
+                TreeViewItem selected = Data.preferenceDictionary[name];
+                TreeViewHelper.ExpandAndSelectItem(PreferenceTree, selected);
             }
         }        
 
         public void SetDescription(string desc)
         {
-            this.DescMessage1.Content = desc;
+            this.DescMessage.Content = desc;
         }
 
         public void SetItemDescription(string desc)
         {
-            this.DescMessage2.Content = desc;
+            this.ItemDescMessage.Content = desc;
         }
 
         /// <summary>
         /// Adds one page per SectionName, in the order the sections first appear; its tree item is
-        /// also kept in Data.perferenceDictionary under that name.
+        /// also kept in Data.preferenceDictionary under that name.
         /// </summary>
         public void AddProperties(DispatcherObject uc, List<PropertyItem> properties)
         {
@@ -253,8 +253,8 @@ namespace AlveVan.Preference
                     PreferencePanel.Child = page;
                     SetDescription(items[0].SectonDesc);
                 };
-                PreferecneTree.Items.Add(node);
-                Data.perferenceDictionary[section] = node;
+                PreferenceTree.Items.Add(node);
+                Data.preferenceDictionary[section] = node;
             }
         }
 
