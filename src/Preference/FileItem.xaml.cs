@@ -80,8 +80,7 @@ namespace AlveVan.Preference
             choofdlog.Filter = param;
             if (choofdlog.ShowDialog() == true)
             {
-                String fileName = choofdlog.FileName;
-                this.pvalue.Text = fileName;
+                this.pvalue.Text = choofdlog.FileName;
 
                 // A cancelled dialog leaves the text and the component untouched.
                 if (preValue != this.pvalue.Text)

@@ -78,12 +78,11 @@ namespace AlveVan.Preference
             // A cancelled dialog leaves the text and the component untouched.
             if (fontChooser.ShowDialog() != DialogResult.OK)
                 return;
-            System.Drawing.Font chooseNewFont = fontChooser.Font;
             // The stored text is the Font type converter's string form. It can differ from typed
             // text even for the same font, and then it gets pushed.
             System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(System.Drawing.Font));
 
-            this.pvalue.Text = converter.ConvertToString(chooseNewFont);
+            this.pvalue.Text = converter.ConvertToString(fontChooser.Font);
 
             // Only a changed string is pushed, which keeps the component from being rewritten when
             // the font is unchanged.

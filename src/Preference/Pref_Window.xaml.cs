@@ -272,8 +272,7 @@ namespace AlveVan.Preference
                 return;
             }
 
-            string tag = Tag.ToString();
-            ExpandAndSelectItem(tag);
+            ExpandAndSelectItem(Tag.ToString());
         }
 
         #endregion

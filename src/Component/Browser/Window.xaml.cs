@@ -36,8 +36,7 @@ namespace AlveVan.Component.Browser
             // Cleared first so that a repeated Loaded does not list every type twice.
             ItemsData.Clear();
             //遍历程序集
-            Assembly[] asm = AppDomain.CurrentDomain.GetAssemblies();
-            foreach (Assembly a in asm)
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 //排除GlobalAssemblyCache为true的程序集
                 if (a.GlobalAssemblyCache) continue;
@@ -48,7 +47,7 @@ namespace AlveVan.Component.Browser
                 if (a.Location.StartsWith(Prop.AppRootPath + "Components"))
                 {
                     // Built once per assembly and shared by every type listed from it.
-                    AlveVan.Utilities.AssemblyInfoHelper assemblyInfo = new Utilities.AssemblyInfoHelper(a);
+                    Utilities.AssemblyInfoHelper assemblyInfo = new Utilities.AssemblyInfoHelper(a);
                     //遍历类型
                     foreach (Type type in types)
                     {
@@ -71,9 +70,8 @@ namespace AlveVan.Component.Browser
                             //查找派生自UserControl且存在无参数构造函数的类型
                             if (hasDefaultConstructor)
                             {
-                                var className = type.FullName;
                                 var item = new ItemData();
-                                item.ClassName = className;
+                                item.ClassName = type.FullName;
                                 //获取CLR特性
                                 var attribute = Attribute.GetCustomAttribute(type, typeof(DescriptionAttribute)) as DescriptionAttribute;
                                 item.ClassDescription = attribute == null ? string.Empty : attribute.Description;

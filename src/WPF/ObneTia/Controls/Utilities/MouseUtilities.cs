@@ -38,7 +38,7 @@ namespace WPF.ObneTia.Controls.Utilities {
 			// connected to a presentation source.
 			Win32Point mouse = new Win32Point();
 			GetCursorPos( ref mouse );
-			return relativeTo.PointFromScreen( new Point( (double)mouse.X, (double)mouse.Y ) );
+			return relativeTo.PointFromScreen( new Point( mouse.X, mouse.Y ) );
 		}
 
 		#endregion // GetMousePosition
