@@ -76,11 +76,11 @@ namespace AlveVan.Preference
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog choofdlog = new OpenFileDialog();
-            choofdlog.Filter = param;
-            if (choofdlog.ShowDialog() == true)
+            OpenFileDialog fileDialog = new OpenFileDialog();
+            fileDialog.Filter = param;
+            if (fileDialog.ShowDialog() == true)
             {
-                this.pvalue.Text = choofdlog.FileName;
+                this.pvalue.Text = fileDialog.FileName;
 
                 // A cancelled dialog leaves the text and the component untouched.
                 if (preValue != this.pvalue.Text)

@@ -28,11 +28,11 @@ internal class BitmapCursor : SafeHandle
 
     protected override bool ReleaseHandle()
     {
-        bool handleValue = DestroyIcon(handle);
+        bool released = DestroyIcon(handle);
 
         // Resetting to -1 makes IsInvalid true so the icon is not destroyed twice.
         handle = new IntPtr(-1);
-        return handleValue;
+        return released;
     }
     [DllImport("user32")]
     private static extern bool DestroyIcon(IntPtr hIcon);

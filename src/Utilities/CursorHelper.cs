@@ -9,9 +9,9 @@ namespace AlveVan.Utilities
 {
     public class CursorHelper
     {
-        public static Cursor CreateCursor(UIElement element, Point xPoint)
+        public static Cursor CreateCursor(UIElement element, Point hotSpot)
         {
-            return CreateCursor(element, (int)xPoint.X, (int)xPoint.Y);
+            return CreateCursor(element, (int)hotSpot.X, (int)hotSpot.Y);
         }
 
         public static Cursor CreateCursor(UIElement element, int xHotSpot = 0, int yHotSpot = 0, int width = 96, int height = 96)
